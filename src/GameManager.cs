@@ -1,0 +1,5 @@
+public class GameManager
+{
+    // The mission being played; the start sets it.
+    public static int level_no;
+}
