@@ -4,6 +4,8 @@ public class play_Rotate_animation : MonoBehaviour
 {
     private bool play_anim;
     private WeaponController weapon_controller;
+    // Kept here: the engine reads angles back within 0-360.
+    private Vector3 current_angle;
 
     public Vector3 target_euler_angle;
 
@@ -23,7 +25,7 @@ public class play_Rotate_animation : MonoBehaviour
         }
         else
         {
-            transform.localEulerAngles = start_angle;
+            transform.localEulerAngles = current_angle = start_angle;
         }
     }
 
@@ -44,10 +46,10 @@ public class play_Rotate_animation : MonoBehaviour
 
                 // All three angles move together at 100 per second. For example, turning 0 to 90
                 // on one axis takes about 0.85 s, then snaps once within 5.
-                float temp = Vector3.Distance(transform.localEulerAngles, target_euler_angle);
-                if (transform.localEulerAngles != target_euler_angle && temp > 5f)
+                float temp = Vector3.Distance(current_angle, target_euler_angle);
+                if (current_angle != target_euler_angle && temp > 5f)
                 {
-                    transform.localEulerAngles = Vector3.MoveTowards(transform.localEulerAngles, target_euler_angle, 100 * Time.deltaTime);
+                    transform.localEulerAngles = current_angle = Vector3.MoveTowards(current_angle, target_euler_angle, 100 * Time.deltaTime);
                 }
                 else
                 {

@@ -49,14 +49,14 @@ namespace UnityEngine
         public static void print(object message) => Console.WriteLine(message);
     }
 
-    // Every transform is a root: its local and world values are one.
+    // Every transform is a root: its local and world values are one. Angles read back within 0-360.
     public class Transform
     {
         public Vector3 position;
         public Quaternion rotation;
         public Vector3 localPosition { get => position; set => position = value; }
         public Quaternion localRotation { get => rotation; set => rotation = value; }
-        public Vector3 localEulerAngles { get => rotation.eulerAngles; set => rotation.eulerAngles = value; }
+        public Vector3 localEulerAngles { get => rotation.eulerAngles; set => rotation.eulerAngles = new Vector3((value.x % 360 + 360) % 360, (value.y % 360 + 360) % 360, (value.z % 360 + 360) % 360); }
     }
 
     public struct Quaternion

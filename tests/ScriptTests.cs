@@ -86,18 +86,17 @@ public class ScriptTests
     {
         var weapons = Tank();
         var turret = new GameObject().AddComponent<play_Rotate_animation>();
-        turret.target_euler_angle = new Vector3(0f, 90f, 0f);
+        turret.target_euler_angle = new Vector3(0f, -90f, 0f);
         Engine.PlayFrame(0.5f);
-        Assert.Equal(50f, turret.transform.localEulerAngles.y, 3);
+        Assert.Equal(310f, turret.transform.localEulerAngles.y, 3);
         Engine.PlayFrame(0.36f);
         Assert.True(weapons.play_anim);
         Engine.PlayFrame(0.01f);
-        Assert.Equal(turret.target_euler_angle, turret.transform.localEulerAngles);
+        Assert.Equal(new Vector3(0f, 270f, 0f), turret.transform.localEulerAngles);
         Assert.False(weapons.play_anim);
 
         var animated = new GameObject().AddComponent<play_Rotate_animation>();
         var anim = animated.anim = animated.gameObject.AddComponent<Animation>();
-        Engine.PlayFrame(0.1f);
         Engine.PlayFrame(0.1f);
         Assert.True(anim.IsPlaying("start_anim") && weapons.play_anim);
         anim.Stop();
