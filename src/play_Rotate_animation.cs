@@ -46,8 +46,7 @@ public class play_Rotate_animation : MonoBehaviour
 
                 // All three angles move together at 100 per second. For example, turning 0 to 90
                 // on one axis takes about 0.85 s, then snaps once within 5.
-                float temp = Vector3.Distance(current_angle, target_euler_angle);
-                if (current_angle != target_euler_angle && temp > 5f)
+                if (current_angle != target_euler_angle && Vector3.Distance(current_angle, target_euler_angle) > 5f)
                 {
                     transform.localEulerAngles = current_angle = Vector3.MoveTowards(current_angle, target_euler_angle, 100 * Time.deltaTime);
                 }
